@@ -58,8 +58,8 @@ namespace TowerTests
         [Fact]
         public void TestTower2AsksAgainOutOfRangeAndSolves()
         {
-            string output = RunMain("TestTower2", "0\n3\n\n");
-            Assert.Single(Regex.Matches(output, "Illegal"));
+            string output = RunMain("TestTower2", "abc\n\n0\n3\n\n");
+            Assert.Equal(3, Regex.Matches(output, "Illegal").Count);
             Assert.Equal(7, Regex.Matches(output, "=>").Count);
             Assert.Matches(@"C: 3 2 1\nThe solution takes \d+ seconds\n$", output);
         }

@@ -12,14 +12,15 @@ namespace TestTowerLib
             Console.WriteLine("Enter number of rings to move from A to C");
             Console.WriteLine("The legal value of rings must be in range from 1 to 9");
 
-            // int.Parse throws on non-numeric input, so only out-of-range numbers reach the loop.
-            int nRings = int.Parse(Console.ReadLine());
+            // Input that isn't a number leaves 0, which is out of range, so the loop asks again;
+            // it throws at the end of the input.
+            int.TryParse(Console.ReadLine(), out int nRings);
 
             while(nRings > 9|| nRings<1)
             {
                 
                 Console.Write("{0} Illegal legal value of rings. Enter new value: ", nRings);
-                nRings = int.Parse(Console.ReadLine());
+                int.TryParse(Console.ReadLine() ?? throw new System.IO.EndOfStreamException(), out nRings);
             }
 
             Tower[] towers = { new Tower(nRings,"A"), new Tower("B"), new Tower("C") };
